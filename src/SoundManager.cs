@@ -139,7 +139,7 @@ public class SoundManager : MonoBehaviour
     /// </summary>
     public SoundType GetSoundTypeOfCoin(CoinBase _coinBase)
     {
-        if (_coinBase.cointType == CoinBase.CoinType.XP0)
+        if (_coinBase.cointType == CoinBase.CoinType.Normal)
         {
             return SoundManager.SoundType.Sound_CoinCollected;
         }

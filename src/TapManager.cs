@@ -48,7 +48,7 @@ public class TapManager : MonoBehaviour
         scoreManager = FindObjectOfType(typeof(ScoreManager)) as ScoreManager;
         if (scoreManager == null)
         {
-            Debug.LogError("GameManager not found!");
+            Debug.LogError("ScoreManager not found!");
         }
 
         if (TargetFirstScreenTransform)
