@@ -33,7 +33,8 @@ public static class Program
 		Engine.Quit();
 	}
 
-	// Launches the game on a save folder and runs frames until MainGame has started.
+	// Launches the game on a save folder and runs frames until MainGame and the coins it restores
+	// have started.
 	public static void Start(string saveFolder)
 	{
 		Engine.Reset();
@@ -47,6 +48,7 @@ public static class Program
 		{
 			Engine.Frame(FrameTime);
 		}
+		Engine.Frame(FrameTime);
 		Engine.Frame(FrameTime);
 	}
 

@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+// Issue 3: dropping coins, the tap bar, the plate, the shake, free coins, save and restore.
+public class TableTests
+{
+	// Frames in which the plate stood off its line after the command.
+	private static int ShakeFrames(string command)
+	{
+		Game.Run(command);
+		int frames = 0;
+		while (Game.Find("Plate").transform.position.x != 0f && frames < 100)
+		{
+			frames++;
+			Engine.Frame(Program.FrameTime);
+		}
+		return frames;
+	}
+
+	[Fact]
+	public void TapInsideTheZoneDropsACoinAndOutsideNothing()
+	{
+		Game.Start();
+		Game.Run("tap 960 800");
+		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Game.Status());
+		Assert.Equal(new Vector3(0f, 5f, 2f).ToString(), GameManager.instance.CoinsList[0].transform.position.ToString());
+		Assert.Equal("TapOff", Game.Get<UISprite>("TapSlot1").spriteName);
+		Assert.True(Game.Get<TapZoneViewer>("TapZone").IsTouch);
+		Game.Run("tap 960 100", "tap 200 800");
+		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Game.Status());
+	}
+
+	[Fact]
+	public void EmptyPurseShowsTheShopAlertAndAFullBarDropsNothing()
+	{
+		Game.StartSaved(save => save.Replace("\"CoinsCount\": \"49\"", "\"CoinsCount\": \"0\""));
+		Game.Run("tap 960 800");
+		Assert.True(Game.Find("CoinAlert").activeSelf);
+		Assert.Equal("coins 0 | score 0 | level 1 | mode Playing | table 1 | bar 0", Game.Status());
+		Game.Run("wait 3.1");
+		Assert.False(Game.Find("CoinAlert").activeSelf);
+
+		Game.Start();
+		Game.Run("tap 960 800", "tap 960 800", "tap 960 800", "tap 960 800", "tap 960 800", "tap 960 800");
+		Assert.Equal("coins 45 | score 0 | level 1 | mode Playing | table 5 | bar 5", Game.Status());
+	}
+
+	[Fact]
+	public void TapBarComesBackAfterTheWait()
+	{
+		Game.Start();
+		Game.Run("tap 960 800", "tap 960 800", "wait 1.9");
+		Assert.Contains("bar 2", Game.Status());
+		Game.Run("wait 0.1");
+		Assert.Contains("bar 1", Game.Status());
+		Game.Run("wait 0.1");
+		Assert.Contains("bar 0", Game.Status());
+		Assert.Equal("TapOn", Game.Get<UISprite>("TapSlot1").spriteName);
+		Assert.False(Game.Get<TapZoneViewer>("TapZone").IsTouch);
+	}
+
+	[Fact]
+	public void PlateMovesInPlayAndStandsStillInTheMenu()
+	{
+		Game.Start();
+		Transform plate = Game.Find("Plate").transform;
+		float z = plate.position.z;
+		Game.Run("wait 0.5");
+		Assert.NotEqual(z, plate.position.z);
+		Game.Run("show MenuPanel");
+		z = plate.position.z;
+		Game.Run("wait 0.5");
+		Assert.Equal(z, plate.position.z);
+	}
+
+	[Fact]
+	public void BellShakesAboveAThirdOnly()
+	{
+		Game.Start();
+		Assert.Equal(20, ShakeFrames("press Bell SetPress"));
+		Assert.Equal(0.2f, Game.Get<UISlider>("BellIndicator").value, 3);
+		Assert.Equal(0, ShakeFrames("press Bell SetPress"));
+	}
+
+	[Fact]
+	public void GiantCoinShakesOnItsFirstLandingOnly()
+	{
+		Game.StartSaved(save => save.Replace("\"CoinType\": 0", "\"CoinType\": 9"));
+		Assert.Equal(10, ShakeFrames("hit GiantCoin(Clone) Plate"));
+		Assert.Equal(0, ShakeFrames("hit GiantCoin(Clone) Plate"));
+	}
+
+	[Fact]
+	public void FreeCoinAfterItsPeriod()
+	{
+		Game.Start();
+		Game.Run("wait 58");
+		Assert.Contains("coins 50 ", Game.Status());
+		string output = Game.Run("wait 2");
+		Assert.Contains("coins 51 ", Game.Status());
+		Assert.Contains("Audio: Sound_Regeneration", output);
+
+		// Closed for over two periods: a coin for each whole period.
+		Game.StartSaved(save => Regex.Replace(save, "\"LastExitTime\": \"[^\"]*\"", "\"LastExitTime\": \"" + DateTime.Now.AddSeconds(-130).ToString() + "\""));
+		Assert.Contains("coins 51 ", Game.Status());
+		Assert.InRange(GameManager.instance.GetPauseTime(), 40f, 60f);
+	}
+
+	[Fact]
+	public void QuitSavesTheTableAndANewStartRestoresIt()
+	{
+		string folder = Game.NewFolder();
+		Game.Do(() => Program.Start(folder));
+		Assert.True(Game.Find("HelpWindow").activeSelf);
+		Assert.Equal(GameManager.GameMode.Welcome, GameManager.instance.gameMode);
+		Game.Run("press HelpButton OnHelpWindowPress", "tap 700 800", "tap 1200 800", "quit");
+		string save = File.ReadAllText(Path.Combine(folder, "PlayerData.txt"));
+		Assert.Contains("\"CoinsCount\": \"48\"", save);
+		Assert.Contains("\"CoinName\": \"Coin 1\"", save);
+		string status = Game.Status().Replace("bar 2", "bar 0");
+		string coin = GameManager.instance.CoinsList[1].transform.position.ToString();
+
+		Game.Do(() => Program.Start(folder));
+		Assert.False(Game.Find("HelpWindow").activeSelf);
+		Assert.Equal(status, Game.Status());
+		Assert.Equal(coin, GameManager.instance.CoinsList[1].transform.position.ToString());
+	}
+}
