@@ -865,6 +865,7 @@ namespace UnityEngine
 					Kill(child.gameObject);
 				}
 				go.components.ForEach(c => c.destroyed = true);
+				go.transform.parent = null;
 				scene.Remove(go);
 			}
 			else if (component != null)
