@@ -26,7 +26,7 @@ public class TableTests
 		Game.Start();
 		Game.Run("tap 960 800");
 		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Game.Status());
-		Assert.Equal(new Vector3(0f, 5f, 2f).ToString(), GameManager.instance.CoinsList[0].transform.position.ToString());
+		Assert.Equal(new Vector3(0f, 5f, 2f), GameManager.instance.CoinsList[0].transform.position);
 		Assert.Equal("TapOff", Game.Get<UISprite>("TapSlot1").spriteName);
 		Assert.True(Game.Get<TapZoneViewer>("TapZone").IsTouch);
 		Game.Run("tap 960 100", "tap 200 800");
@@ -113,7 +113,9 @@ public class TableTests
 	public void QuitSavesTheTableAndANewStartRestoresIt()
 	{
 		string folder = Game.NewFolder();
+		File.WriteAllText(Path.Combine(folder, "PlayerPrefs.txt"), "");
 		Game.Do(() => Program.Start(folder));
+		Assert.False(File.Exists(Path.Combine(folder, "PlayerPrefs.txt")));
 		Assert.True(Game.Find("HelpWindow").activeSelf);
 		Assert.Equal(GameManager.GameMode.Welcome, GameManager.instance.gameMode);
 		Game.Run("press HelpButton OnHelpWindowPress", "tap 700 800", "tap 1200 800", "quit");
@@ -121,11 +123,11 @@ public class TableTests
 		Assert.Contains("\"CoinsCount\": \"48\"", save);
 		Assert.Contains("\"CoinName\": \"Coin 1\"", save);
 		string status = Game.Status().Replace("bar 2", "bar 0");
-		string coin = GameManager.instance.CoinsList[1].transform.position.ToString();
+		Vector3 coin = GameManager.instance.CoinsList[1].transform.position;
 
 		Game.Do(() => Program.Start(folder));
 		Assert.False(Game.Find("HelpWindow").activeSelf);
 		Assert.Equal(status, Game.Status());
-		Assert.Equal(coin, GameManager.instance.CoinsList[1].transform.position.ToString());
+		Assert.Equal(coin, GameManager.instance.CoinsList[1].transform.position);
 	}
 }
