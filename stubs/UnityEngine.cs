@@ -39,7 +39,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType(Type type)
 		{
-			return Engine.scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components).FirstOrDefault(c => type.IsInstanceOfType(c));
+			return Engine.ActiveComponents().FirstOrDefault(c => type.IsInstanceOfType(c));
 		}
 
 		public static Object Instantiate(Object original)
@@ -430,7 +430,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			float best = float.PositiveInfinity;
-			foreach (Collider collider in Engine.scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<Collider>())
+			foreach (Collider collider in Engine.ActiveComponents().OfType<Collider>())
 			{
 				float distance;
 				if (collider.bounds.IntersectRay(ray, out distance) && distance < best)
@@ -873,6 +873,12 @@ namespace UnityEngine
 				component.gameObject.components.Remove(component);
 			}
 			obj.destroyed = true;
+		}
+
+		// The components of the objects active in the scene, woken or not.
+		internal static IEnumerable<Component> ActiveComponents()
+		{
+			return scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components);
 		}
 
 		private static GameObject Root(GameObject go)

@@ -68,18 +68,8 @@ public static class Game
 		return output.ToString();
 	}
 
-	public static GameObject Find(string name)
-	{
-		return Engine.FindAny(name);
-	}
-
 	public static T Get<T>(string name) where T : Component
 	{
 		return Engine.FindAny(name).GetComponent<T>();
-	}
-
-	public static string Status()
-	{
-		return Program.Status();
 	}
 }

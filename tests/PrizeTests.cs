@@ -16,22 +16,22 @@ public class PrizeTests
 	{
 		string output = WinPrize();
 		Assert.Equal(1, PrizeManager.instance.PrizeCollection.Count[2][1]);
-		Assert.Contains("coins 49 | score 1 ", Game.Status());
-		Assert.True(Game.Find("PrizePopup").activeSelf);
+		Assert.Contains("coins 49 | score 1 ", Program.Status());
+		Assert.True(Engine.FindAny("PrizePopup").activeSelf);
 		Assert.Equal("TexturePrize3", Game.Get<UISprite>("PrizeText").spriteName);
 		Assert.Equal("You won XXXX prize! Collect them all", Game.Get<GUIText>("PrizeWonText").text);
 		Assert.Contains("Audio: Sound_PrizeCollected", output);
-		GameObject shown = Game.Find("CoinPrize(Clone)(Clone)");
+		GameObject shown = Engine.FindAny("CoinPrize(Clone)(Clone)");
 		Assert.Null(shown.GetComponent<CoinBase>());
 		Assert.Null(shown.GetComponent<Rigidbody>());
 		Assert.Null(shown.GetComponent<MeshCollider>());
 		Assert.Empty(shown.transform);
 
 		Game.Run("show MenuPanel");
-		Assert.False(Game.Find("PrizePopup").activeSelf);
+		Assert.False(Engine.FindAny("PrizePopup").activeSelf);
 		Game.Run("hide MenuPanel", "wait 2");
-		Assert.False(Game.Find("PrizePopup").activeSelf);
-		Assert.Null(Game.Find("CoinPrize(Clone)(Clone)"));
+		Assert.False(Engine.FindAny("PrizePopup").activeSelf);
+		Assert.Null(Engine.FindAny("CoinPrize(Clone)(Clone)"));
 	}
 
 	[Fact]
@@ -43,9 +43,9 @@ public class PrizeTests
 		Game.Run("press Prize3_2 prizesAction", "press Sell SetPress");
 		Assert.Equal("0", Game.Get<UILabel>("Prize3_2").text);
 		Assert.Equal(0, PrizeManager.instance.PrizeCollection.Count[2][1]);
-		Assert.Contains("coins 59 ", Game.Status());
+		Assert.Contains("coins 59 ", Program.Status());
 		Game.Run("press Sell SetPress", "press Prize1_1 prizesAction", "press Sell SetPress");
-		Assert.Contains("coins 59 ", Game.Status());
+		Assert.Contains("coins 59 ", Program.Status());
 	}
 
 	[Fact]

@@ -10,14 +10,14 @@ public class ScoreTests
 		Game.Start();
 		Game.Run("tap 960 800");
 		string output = Game.Run("hit Normal(Clone) Receivecoin_Bet");
-		Assert.Equal("coins 50 | score 1 | level 1 | mode Playing | table 0 | bar 1", Game.Status());
+		Assert.Equal("coins 50 | score 1 | level 1 | mode Playing | table 0 | bar 1", Program.Status());
 		Assert.Contains("Audio: Sound_CoinCollected", output);
-		Assert.Null(Game.Find("Normal(Clone)"));
+		Assert.Null(Engine.FindAny("Normal(Clone)"));
 		Assert.True(Game.Get<UISlider>("BellIndicator").value > 0.5f);
 
 		Game.Run("tap 960 800", "hit Normal(Clone) ReceiveFailedcoin_Bet");
-		Assert.Equal("coins 49 | score 1 | level 1 | mode Playing | table 0 | bar 2", Game.Status());
-		Assert.Null(Game.Find("Normal(Clone)"));
+		Assert.Equal("coins 49 | score 1 | level 1 | mode Playing | table 0 | bar 2", Program.Status());
+		Assert.Null(Engine.FindAny("Normal(Clone)"));
 	}
 
 	[Fact]
@@ -25,7 +25,7 @@ public class ScoreTests
 	{
 		Game.StartSaved(save => save.Replace("\"CoinType\": 0", "\"CoinType\": 6"));
 		string output = Game.Run("hit XP15(Clone) Receivecoin_Bet");
-		Assert.Equal("coins 49 | score 15 | level 1 | mode Playing | table 0 | bar 0", Game.Status());
+		Assert.Equal("coins 49 | score 15 | level 1 | mode Playing | table 0 | bar 0", Program.Status());
 		Assert.Contains("Audio: Sound_BonusXPCollected", output);
 	}
 
@@ -34,14 +34,14 @@ public class ScoreTests
 	{
 		Game.StartSaved(save => save.Replace("\"Score\": \"0\"", "\"Score\": \"99\""));
 		string output = Game.Run("hit Normal(Clone) Receivecoin_Bet");
-		Assert.Contains("score 100 | level 2 ", Game.Status());
+		Assert.Contains("score 100 | level 2 ", Program.Status());
 		Assert.Equal(0f, Game.Get<UISlider>("LevelBar").value);
 		Assert.Contains("Audio: Sound_Levelup", output);
 		Game.Run("wait 1");
-		Assert.True(Game.Find("LevelUp").activeSelf);
-		Assert.InRange(Game.Find("LevelUp").transform.localScale.x, 0.1f, 0.3f);
+		Assert.True(Engine.FindAny("LevelUp").activeSelf);
+		Assert.InRange(Engine.FindAny("LevelUp").transform.localScale.x, 0.1f, 0.3f);
 		Game.Run("wait 2.1");
-		Assert.False(Game.Find("LevelUp").activeSelf);
+		Assert.False(Engine.FindAny("LevelUp").activeSelf);
 	}
 
 	[Fact]

@@ -11,22 +11,22 @@ public class SpinTests
 	public void StoppedWheelPaysTheNextSectorOnce()
 	{
 		Game.Start();
-		Transform wheel = Game.Find("Wheel").transform;
+		Transform wheel = Engine.FindAny("Wheel").transform;
 		Game.Run("show SpinWheelView", "press SpinStart SetPress");
 		Assert.Equal(GameManager.GameMode.ViewMenu, GameManager.instance.gameMode);
 		float turned = wheel.rotation.z;
 		Game.Run("wait 0.1", "trigger Pointer 50");
 		Assert.NotEqual(turned, wheel.rotation.z);
-		Assert.Contains("coins 50 ", Game.Status());
+		Assert.Contains("coins 50 ", Program.Status());
 
 		Game.Run("press SpinStop SetPress");
 		turned = wheel.rotation.z;
 		Game.Run("wait 0.1", "trigger Pointer 50");
 		Assert.Equal(turned, wheel.rotation.z);
-		Assert.Contains("coins 100 ", Game.Status());
+		Assert.Contains("coins 100 ", Program.Status());
 		Assert.Equal("50", Game.Get<UILabel>("SpinWin").text);
 		Game.Run("trigger Pointer 100");
-		Assert.Contains("coins 100 ", Game.Status());
+		Assert.Contains("coins 100 ", Program.Status());
 	}
 
 	private static string Loaded()

@@ -31,10 +31,10 @@ public class StartTests
 	{
 		Game.Start();
 		Game.Run("press HelpButton OnHelpButtonpress", "tap 960 800");
-		Assert.True(Game.Find("HelpWindow").activeSelf);
-		Assert.Equal("coins 50 | score 0 | level 1 | mode Welcome | table 0 | bar 0", Game.Status());
+		Assert.True(Engine.FindAny("HelpWindow").activeSelf);
+		Assert.Equal("coins 50 | score 0 | level 1 | mode Welcome | table 0 | bar 0", Program.Status());
 		Game.Run("press HelpButton OnHelpWindowPress");
-		Assert.False(Game.Find("HelpWindow").activeSelf);
+		Assert.False(Engine.FindAny("HelpWindow").activeSelf);
 		Assert.Equal(GameManager.GameMode.Playing, GameManager.instance.gameMode);
 	}
 
@@ -43,11 +43,11 @@ public class StartTests
 	{
 		Game.Start();
 		string output = Game.Run("show MenuPanel", "press Facebook SetPress", "press MoreGames SetPress", "press GameCenter SetPress", "press FreeGames SetPress");
-		Assert.False(Game.Find("NotifyOn").activeSelf);
-		Assert.False(Game.Find("NotifyOff").activeSelf);
-		Assert.True(Game.Find("MenuShade").activeSelf);
+		Assert.False(Engine.FindAny("NotifyOn").activeSelf);
+		Assert.False(Engine.FindAny("NotifyOff").activeSelf);
+		Assert.True(Engine.FindAny("MenuShade").activeSelf);
 		Assert.Equal(new[] { "AdManager: post to Facebook", "AdManager: show more games", "AdManager: show the Game Center leaderboard", "AdManager: get the Game Center data", "AdManager: show free games" }, output.TrimEnd().Split('\n'));
 		Game.Run("hide MenuPanel");
-		Assert.False(Game.Find("MenuShade").activeSelf);
+		Assert.False(Engine.FindAny("MenuShade").activeSelf);
 	}
 }

@@ -12,7 +12,7 @@ public class TableTests
 	{
 		Game.Run(command);
 		int frames = 0;
-		while (Game.Find("Plate").transform.position.x != 0f && frames < 100)
+		while (Engine.FindAny("Plate").transform.position.x != 0f && frames < 100)
 		{
 			frames++;
 			Engine.Frame(Program.FrameTime);
@@ -25,12 +25,12 @@ public class TableTests
 	{
 		Game.Start();
 		Game.Run("tap 960 800");
-		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Game.Status());
+		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Program.Status());
 		Assert.Equal(new Vector3(0f, 5f, 2f), GameManager.instance.CoinsList[0].transform.position);
 		Assert.Equal("TapOff", Game.Get<UISprite>("TapSlot1").spriteName);
 		Assert.True(Game.Get<TapZoneViewer>("TapZone").IsTouch);
 		Game.Run("tap 960 100", "tap 200 800");
-		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Game.Status());
+		Assert.Equal("coins 49 | score 0 | level 1 | mode Playing | table 1 | bar 1", Program.Status());
 	}
 
 	[Fact]
@@ -38,14 +38,14 @@ public class TableTests
 	{
 		Game.StartSaved(save => save.Replace("\"CoinsCount\": \"49\"", "\"CoinsCount\": \"0\""));
 		Game.Run("tap 960 800");
-		Assert.True(Game.Find("CoinAlert").activeSelf);
-		Assert.Equal("coins 0 | score 0 | level 1 | mode Playing | table 1 | bar 0", Game.Status());
+		Assert.True(Engine.FindAny("CoinAlert").activeSelf);
+		Assert.Equal("coins 0 | score 0 | level 1 | mode Playing | table 1 | bar 0", Program.Status());
 		Game.Run("wait 3.1");
-		Assert.False(Game.Find("CoinAlert").activeSelf);
+		Assert.False(Engine.FindAny("CoinAlert").activeSelf);
 
 		Game.Start();
 		Game.Run("tap 960 800", "tap 960 800", "tap 960 800", "tap 960 800", "tap 960 800", "tap 960 800");
-		Assert.Equal("coins 45 | score 0 | level 1 | mode Playing | table 5 | bar 5", Game.Status());
+		Assert.Equal("coins 45 | score 0 | level 1 | mode Playing | table 5 | bar 5", Program.Status());
 	}
 
 	[Fact]
@@ -53,11 +53,11 @@ public class TableTests
 	{
 		Game.Start();
 		Game.Run("tap 960 800", "tap 960 800", "wait 1.9");
-		Assert.Contains("bar 2", Game.Status());
+		Assert.Contains("bar 2", Program.Status());
 		Game.Run("wait 0.1");
-		Assert.Contains("bar 1", Game.Status());
+		Assert.Contains("bar 1", Program.Status());
 		Game.Run("wait 0.1");
-		Assert.Contains("bar 0", Game.Status());
+		Assert.Contains("bar 0", Program.Status());
 		Assert.Equal("TapOn", Game.Get<UISprite>("TapSlot1").spriteName);
 		Assert.False(Game.Get<TapZoneViewer>("TapZone").IsTouch);
 	}
@@ -66,7 +66,7 @@ public class TableTests
 	public void PlateMovesInPlayAndStandsStillInTheMenu()
 	{
 		Game.Start();
-		Transform plate = Game.Find("Plate").transform;
+		Transform plate = Engine.FindAny("Plate").transform;
 		float z = plate.position.z;
 		Game.Run("wait 0.5");
 		Assert.NotEqual(z, plate.position.z);
@@ -98,14 +98,14 @@ public class TableTests
 	{
 		Game.Start();
 		Game.Run("wait 58");
-		Assert.Contains("coins 50 ", Game.Status());
+		Assert.Contains("coins 50 ", Program.Status());
 		string output = Game.Run("wait 2");
-		Assert.Contains("coins 51 ", Game.Status());
+		Assert.Contains("coins 51 ", Program.Status());
 		Assert.Contains("Audio: Sound_Regeneration", output);
 
 		// Closed for over two periods: a coin for each whole period.
 		Game.StartSaved(save => Regex.Replace(save, "\"LastExitTime\": \"[^\"]*\"", "\"LastExitTime\": \"" + DateTime.Now.AddSeconds(-130).ToString() + "\""));
-		Assert.Contains("coins 51 ", Game.Status());
+		Assert.Contains("coins 51 ", Program.Status());
 		Assert.InRange(GameManager.instance.GetPauseTime(), 40f, 60f);
 	}
 
@@ -116,18 +116,18 @@ public class TableTests
 		File.WriteAllText(Path.Combine(folder, "PlayerPrefs.txt"), "");
 		Game.Do(() => Program.Start(folder));
 		Assert.False(File.Exists(Path.Combine(folder, "PlayerPrefs.txt")));
-		Assert.True(Game.Find("HelpWindow").activeSelf);
+		Assert.True(Engine.FindAny("HelpWindow").activeSelf);
 		Assert.Equal(GameManager.GameMode.Welcome, GameManager.instance.gameMode);
 		Game.Run("press HelpButton OnHelpWindowPress", "tap 700 800", "tap 1200 800", "quit");
 		string save = File.ReadAllText(Path.Combine(folder, "PlayerData.txt"));
 		Assert.Contains("\"CoinsCount\": \"48\"", save);
 		Assert.Contains("\"CoinName\": \"Coin 1\"", save);
-		string status = Game.Status().Replace("bar 2", "bar 0");
+		string status = Program.Status().Replace("bar 2", "bar 0");
 		Vector3 coin = GameManager.instance.CoinsList[1].transform.position;
 
 		Game.Do(() => Program.Start(folder));
-		Assert.False(Game.Find("HelpWindow").activeSelf);
-		Assert.Equal(status, Game.Status());
+		Assert.False(Engine.FindAny("HelpWindow").activeSelf);
+		Assert.Equal(status, Program.Status());
 		Assert.Equal(coin, GameManager.instance.CoinsList[1].transform.position);
 	}
 }
