@@ -73,6 +73,12 @@ public class PrizeCollectView : MonoBehaviour
 		
 		if( _prize )
 		{
+			// A copy still shown from an earlier prize is replaced, not left behind.
+			if( prize )
+			{
+				Destroy( prize );
+			}
+			
 			// The shown copy is a fresh instance, so stripping components below leaves the source
 			// prefab or object untouched.
 			prize = ( GameObject ) Instantiate( _prize );

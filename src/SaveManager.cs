@@ -56,11 +56,10 @@ public class SaveManager
         {
             StreamReader xmlStream = new StreamReader(savePath);
             string textFile = xmlStream.ReadToEnd();
-            
-            // The JSON must match the public fields of UserData1; a malformed file throws here and
-            // the reader is left open.
-            _userData = JsonReader.Deserialize<UserData1>(textFile);
             xmlStream.Close();
+            
+            // The JSON must match the public fields of UserData1; a malformed file throws here.
+            _userData = JsonReader.Deserialize<UserData1>(textFile);
         }
         return _userData;
     }

@@ -63,13 +63,16 @@ public class SoundManager : MonoBehaviour
         if(gameManager.Mute)
         {
             AudioClip _digSound = GetClip(type);
+            // A null clip, such as Sound_None or an unassigned field, plays nothing.
+            if (_digSound == null)
+            {
+                return;
+            }
             // A new AudioSource is added on each call so sounds can overlap; it is destroyed once
             // the clip length has passed.
             source = gameObject.AddComponent<AudioSource>();
             source.clip = _digSound;
             source.Play();
-            // A null clip, such as Sound_None or an unassigned field, throws here because its
-            // length is read.
             Destroy(source, source.clip.length);
         }
     }

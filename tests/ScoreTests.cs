@@ -45,6 +45,17 @@ public class ScoreTests
 	}
 
 	[Fact]
+	public void LevelUpWithItsClipUnassignedStillSetsTheBar()
+	{
+		Game.StartSaved(save => save.Replace("\"Score\": \"0\"", "\"Score\": \"99\""));
+		SoundManager.instance.LevelUp = null;
+		string output = Game.Run("hit Normal(Clone) Receivecoin_Bet");
+		Assert.Contains("score 100 | level 2 ", Program.Status());
+		Assert.Equal(0f, Game.Get<UISlider>("LevelBar").value);
+		Assert.DoesNotContain("Error", output);
+	}
+
+	[Fact]
 	public void LevelBarIsSetOnRestore()
 	{
 		Game.StartSaved(save => save.Replace("\"Score\": \"0\"", "\"Score\": \"150\"").Replace("\"Level\": \"1\"", "\"Level\": \"2\""));
