@@ -10,26 +10,26 @@ public static class AspectRatio
 	/// </summary>
 	public static Vector2 GetAspectRatio(int x, int y)
 	{
-		float num = (float)x / (float)y;
-		int num2 = 0;
+		float ratio = (float)x / y;
+		int multiplier = 0;
 		do
 		{
-			num2++;
+			multiplier++;
 		}
-		while (Math.Round((double)(num * (float)num2), 2) != (double)Mathf.RoundToInt(num * (float)num2));
-		return new Vector2((float)Math.Round((double)(num * (float)num2), 2), (float)num2);
+		while (Math.Round(ratio * multiplier, 2) != Mathf.RoundToInt(ratio * multiplier));
+		return new Vector2((float)Math.Round(ratio * multiplier, 2), multiplier);
 	}
 
 	public static Vector2 GetAspectRatio(Vector2 xy)
 	{
-		float num = xy.x / xy.y;
-		int num2 = 0;
+		float ratio = xy.x / xy.y;
+		int multiplier = 0;
 		do
 		{
-			num2++;
+			multiplier++;
 		}
-		while (Math.Round((double)(num * (float)num2), 2) != (double)Mathf.RoundToInt(num * (float)num2));
-		return new Vector2((float)Math.Round((double)(num * (float)num2), 2), (float)num2);
+		while (Math.Round(ratio * multiplier, 2) != Mathf.RoundToInt(ratio * multiplier));
+		return new Vector2((float)Math.Round(ratio * multiplier, 2), multiplier);
 	}
 
 	/// <summary>
@@ -38,33 +38,33 @@ public static class AspectRatio
 	/// </summary>
 	public static Vector2 GetAspectRatio(int x, int y, bool debug)
 	{
-		float num = (float)x / (float)y;
-		int num2 = 0;
+		float ratio = (float)x / y;
+		int multiplier = 0;
 		do
 		{
-			num2++;
+			multiplier++;
 		}
-		while (Math.Round((double)(num * (float)num2), 2) != (double)Mathf.RoundToInt(num * (float)num2));
+		while (Math.Round(ratio * multiplier, 2) != Mathf.RoundToInt(ratio * multiplier));
 		if (debug)
 		{
-			UnityEngine.Debug.Log("Aspect ratio is " + (num * (float)num2).ToString() + ":" + num2 + " (Resolution: " + x + "x" + y + ")");
+			UnityEngine.Debug.Log("Aspect ratio is " + (ratio * multiplier).ToString() + ":" + multiplier + " (Resolution: " + x + "x" + y + ")");
 		}
-		return new Vector2((float)Math.Round((double)(num * (float)num2), 2), (float)num2);
+		return new Vector2((float)Math.Round(ratio * multiplier, 2), multiplier);
 	}
 
 	public static Vector2 GetAspectRatio(Vector2 xy, bool debug)
 	{
-		float num = xy.x / xy.y;
-		int num2 = 0;
+		float ratio = xy.x / xy.y;
+		int multiplier = 0;
 		do
 		{
-			num2++;
+			multiplier++;
 		}
-		while (Math.Round((double)(num * (float)num2), 2) != (double)Mathf.RoundToInt(num * (float)num2));
+		while (Math.Round(ratio * multiplier, 2) != Mathf.RoundToInt(ratio * multiplier));
 		if (debug)
 		{
-			UnityEngine.Debug.Log("Aspect ratio is " + (num * (float)num2) + ":" + num2 + " (Resolution: " + xy.x + "x" + xy.y + ")");
+			UnityEngine.Debug.Log("Aspect ratio is " + (ratio * multiplier) + ":" + multiplier + " (Resolution: " + xy.x + "x" + xy.y + ")");
 		}
-		return new Vector2((float)Math.Round((double)(num * (float)num2), 2), (float)num2);
+		return new Vector2((float)Math.Round(ratio * multiplier, 2), multiplier);
 	}
 }
