@@ -12,7 +12,7 @@ public class Bell : MonoBehaviour
 
 	private void Awake()
 	{
-		this.gameManager = (UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager);
+		this.gameManager = UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager;
 		if (this.gameManager == null)
 		{
 			Debug.LogError("GameManager is not found!");
@@ -35,8 +35,7 @@ public class Bell : MonoBehaviour
 			this.Decrement();
 			if (SoundManager.instance)
 			{
-				SoundManager.SoundType sound = SoundManager.SoundType.Sound_Shake;
-				SoundManager.instance.PlayPointSound(sound, base.transform.position);
+				SoundManager.instance.PlayPointSound(SoundManager.SoundType.Sound_Shake, base.transform.position);
 			}
 		}
 	}

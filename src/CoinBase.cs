@@ -57,17 +57,17 @@ public class CoinBase : MonoBehaviour
 	
 	private void Start()
 	{
-		gameManager = (UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager);
+		gameManager = UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager;
 		if (gameManager == null)
 		{
 			Debug.LogError("GameManager is not found!");
 		}
-		soundManager = (UnityEngine.Object.FindObjectOfType(typeof(SoundManager)) as SoundManager);
+		soundManager = UnityEngine.Object.FindObjectOfType(typeof(SoundManager)) as SoundManager;
 		if (soundManager == null)
 		{
 			Debug.LogError("SoundManager is not found!");
 		}
-		coinManager = (UnityEngine.Object.FindObjectOfType(typeof(CoinManager)) as CoinManager);
+		coinManager = UnityEngine.Object.FindObjectOfType(typeof(CoinManager)) as CoinManager;
 		if (coinManager == null)
 		{
 			Debug.LogError("CoinManager is not found!");
@@ -91,9 +91,8 @@ public class CoinBase : MonoBehaviour
 			{
 				if (!this.soundIsPlay)
 				{
-					SoundManager.SoundType sound = SoundManager.SoundType.Sound_CoinOnTable;
 					this.soundIsPlay = true;
-					soundManager.PlayPointSound(sound, base.transform.position);
+					soundManager.PlayPointSound(SoundManager.SoundType.Sound_CoinOnTable, base.transform.position);
 				}
 			}
 		}
@@ -105,8 +104,7 @@ public class CoinBase : MonoBehaviour
 			{
 				coinManager.OnCoinCollected(this);
 				// Assumes soundManager is present whenever coinManager is.
-				SoundManager.SoundType sound = soundManager.GetSoundTypeOfCoin(this);
-				soundManager.PlayPointSound(sound, base.transform.position);
+				soundManager.PlayPointSound(soundManager.GetSoundTypeOfCoin(this), base.transform.position);
 				this.gameManager.RemoveCoin(this);
 				UnityEngine.Object.Destroy(base.gameObject);
 			}
@@ -130,9 +128,8 @@ public class CoinBase : MonoBehaviour
 				{
 					if (!this.soundIsPlay)
 					{
-						SoundManager.SoundType sound = SoundManager.SoundType.Sound_Shake;
 						this.soundIsPlay = true;
-						SoundManager.instance.PlayPointSound(sound, base.transform.position);
+						SoundManager.instance.PlayPointSound(SoundManager.SoundType.Sound_Shake, base.transform.position);
 					}
 				}
 			}
@@ -144,19 +141,15 @@ public class CoinBase : MonoBehaviour
 	/// </summary>
 	public void EnableParticle(bool enable)
 	{
-		Transform transform = base.transform.Find("BonusParticle");
-		if (transform != null)
+		Transform particle = base.transform.Find("BonusParticle");
+		if (particle != null)
 		{
-			GameObject gameObject = transform.gameObject;
-			ParticleSystem particleSystem = gameObject.particleSystem;
-			particleSystem.enableEmission = enable;
+			particle.gameObject.particleSystem.enableEmission = enable;
 		}
-		transform = base.transform.Find("PrizeParticle");
-		if (transform != null)
+		particle = base.transform.Find("PrizeParticle");
+		if (particle != null)
 		{
-			GameObject gameObject2 = transform.gameObject;
-			ParticleSystem particleSystem2 = gameObject2.particleSystem;
-			particleSystem2.enableEmission = enable;
+			particle.gameObject.particleSystem.enableEmission = enable;
 		}
 	}
 	

@@ -12,11 +12,9 @@ public class EnableDisableGo : MonoBehaviour
 	{
 		if (this.EnableObjects.Length > 0)
 		{
-			GameObject[] array = this.EnableObjects;
-			for (int i = 0; i < array.Length; i++)
+			foreach (GameObject enableObject in this.EnableObjects)
 			{
-				GameObject gameObject = array[i];
-				gameObject.SetActive(true);
+				enableObject.SetActive(true);
 			}
 		}
 	}
@@ -25,13 +23,11 @@ public class EnableDisableGo : MonoBehaviour
 	{
 		if (this.EnableObjects.Length > 0)
 		{
-			GameObject[] array = this.EnableObjects;
-			for (int i = 0; i < array.Length; i++)
+			foreach (GameObject enableObject in this.EnableObjects)
 			{
-				GameObject gameObject = array[i];
-				if (gameObject)
+				if (enableObject)
 				{
-					gameObject.SetActive(false);
+					enableObject.SetActive(false);
 				}
 			}
 		}

@@ -22,8 +22,7 @@ public class LevelUpEffect : MonoBehaviour
 		this.scale = base.transform.localScale;
 		if (this.scale.x < 1f)
 		{
-			Vector3 localScale = new Vector3(this.scale.x + Time.deltaTime * 0.2f, this.scale.y + Time.deltaTime * 0.2f, this.scale.z);
-			base.transform.localScale = localScale;
+			base.transform.localScale = new Vector3(this.scale.x + Time.deltaTime * 0.2f, this.scale.y + Time.deltaTime * 0.2f, this.scale.z);
 		}
 	}
 	
