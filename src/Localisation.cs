@@ -67,24 +67,24 @@ public class Localisation : MonoBehaviour {
 
 	int IdentSystemLang()
 	{
-		int numberLand = 0;
-		string systemLand = Application.systemLanguage.ToString();
+		int langIndex = 0;
+		string systemLang = Application.systemLanguage.ToString();
 
-		switch(systemLand)
+		switch(systemLang)
 		{
 		case "English":
-			numberLand = 0;
+			langIndex = 0;
 			break;
 		case "Russian":
-			numberLand = 1;
+			langIndex = 1;
 			break;
 		default:
-			numberLand = 0;
+			langIndex = 0;
 			break;
 		}
 
 
-		return numberLand;
+		return langIndex;
 	}
 
 	

@@ -54,9 +54,9 @@ public class SaveManager
         // progress".
         if (File.Exists(savePath))
         {
-            StreamReader xmlStream = new StreamReader(savePath);
-            string textFile = xmlStream.ReadToEnd();
-            xmlStream.Close();
+            StreamReader fileReader = new StreamReader(savePath);
+            string textFile = fileReader.ReadToEnd();
+            fileReader.Close();
             
             // The JSON must match the public fields of UserData1; a malformed file throws here.
             _userData = JsonReader.Deserialize<UserData1>(textFile);
@@ -155,9 +155,9 @@ public class SaveManager
 
             string jsonText = writer.ToString();
             // CreateText overwrites the whole file, so each save fully replaces the previous one.
-            StreamWriter xmlStream = File.CreateText(savePath);
-            xmlStream.Write(jsonText);
-            xmlStream.Close();
+            StreamWriter fileWriter = File.CreateText(savePath);
+            fileWriter.Write(jsonText);
+            fileWriter.Close();
 		}
     }
 

@@ -62,16 +62,16 @@ public class SoundManager : MonoBehaviour
     {
         if(gameManager.Mute)
         {
-            AudioClip _digSound = GetClip(type);
+            AudioClip _clip = GetClip(type);
             // A null clip, such as Sound_None or an unassigned field, plays nothing.
-            if (_digSound == null)
+            if (_clip == null)
             {
                 return;
             }
             // A new AudioSource is added on each call so sounds can overlap; it is destroyed once
             // the clip length has passed.
             source = gameObject.AddComponent<AudioSource>();
-            source.clip = _digSound;
+            source.clip = _clip;
             source.Play();
             Destroy(source, source.clip.length);
         }

@@ -157,7 +157,7 @@ public class TapManager : MonoBehaviour
                     
                     count--;
                     // Marks a bar slot used before spawning; TapCount must stay below
-                    // TapCoinsBar.Count, which line 553 ensures.
+                    // TapCoinsBar.Count, which the check above ensures.
                     TapBarViev();
 
                     scoreManager.CoinsCount.text = count.ToString();
