@@ -69,10 +69,8 @@ public class SaveManager
     {
         get
         {
-            string Path = string.Empty;
             // The file is named .txt but holds pretty-printed JSON written by CteateData.
-            Path = Application.persistentDataPath + "/PlayerData.txt";
-            return Path;
+            return Application.persistentDataPath + "/PlayerData.txt";
         }
     }
 
@@ -82,8 +80,7 @@ public class SaveManager
     public bool FirstPlay()
     {
         // True only while PlayerData.txt is absent, so it turns false after the first SaveData.
-        bool result = !File.Exists(savePath);
-        return result;
+        return !File.Exists(savePath);
     }
 
     // save game data
@@ -166,11 +163,9 @@ public class SaveManager
     {
         get
         {
-            string Path = string.Empty;
             // This file is separate from the save file; Convert and DeleteData only look at
             // PlayerPrefs.txt.
-            Path = Application.persistentDataPath + "/PlayerPrefs.txt";
-            return Path;
+            return Application.persistentDataPath + "/PlayerPrefs.txt";
         }
     }
 
@@ -202,9 +197,7 @@ public class SaveManager
     
     private string SaveTime()
     {
-        string result = string.Empty;
-        result = System.DateTime.Now.ToString();
-        return result;
+        return System.DateTime.Now.ToString();
     }
 }
 
